@@ -1,0 +1,30 @@
+using LANTAVO.Models;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace LANTAVO.Views
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class TabView : ContentView
+    {
+        public TabView()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Clearing the selection afterwards lets the same row raise ItemSelected again on its next
+        /// tap.
+        /// </summary>
+        void Handle_ItemSelected(object sender, SelectedItemChangedEventArgs e)
+        {
+            var tab = BindingContext as Tab;
+
+            if (tab != null)
+            {
+                tab.ExerciseSelected.Execute(e.SelectedItem);
+                (sender as ListView).SelectedItem = null;
+            }
+        }
+    }
+}

@@ -1,0 +1,175 @@
+using System;
+using Android.Content;
+using Android.Graphics;
+using Android.Graphics.Drawables;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+
+namespace LANTAVO.Droid.CustomRenderer
+{
+	/// <summary>
+	/// No ExportRenderer attribute for this class appears here, so it only applies to labels where
+	/// it is registered elsewhere.
+	/// </summary>
+	public class DefaultLabelRenderer : LabelRenderer
+	{
+		public DefaultLabelRenderer(Context context) : base(context)
+		{
+		}
+
+		protected override void OnElementChanged(ElementChangedEventArgs<Label> e)
+		{
+			base.OnElementChanged(e);
+
+			// Runs only on the first attach, so a recycled renderer that gets a new element does
+			// not reload the typeface here.
+			if (e.OldElement == null)
+			{
+				changeFont();
+			}
+		}
+
+		protected override void OnElementPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+		{
+			base.OnElementPropertyChanged(sender, e);
+
+			// Button's FontFamilyProperty is used for the name check; it matches a Label change
+			// because the property name string is the same.
+			if (e.PropertyName == Button.FontFamilyProperty.PropertyName)
+			{
+				changeFont();
+			}
+		}
+
+		/// <summary>
+		/// Maps each known FontFamily name to a file under fonts/ in the assets; the extension
+		/// (.otf or .ttf) must match the packaged file exactly. Unknown or null names leave the
+		/// current typeface as it is.
+		/// </summary>
+		private void changeFont()
+		{
+			// Any failure, such as a missing asset file, is swallowed, and the label keeps its
+			// previous typeface.
+			try
+			{
+				if (Element.FontFamily == "SFUIText-Regular")
+				{
+					// Each call loads the asset again; nothing is cached between labels.
+					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/SFUIText-Regular.otf");
+					Control.Typeface = font;
+				}
+				else if (Element.FontFamily == "SFUIText-Light")
+				{
+					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/SFUIText-Light.otf");
+					Control.Typeface = font;
+				}
+				else if (Element.FontFamily == "SFUIText-Semibold")
+				{
+					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/SFUIText-Semibold.otf");
+					Control.Typeface = font;
+				}
+				else if (Element.FontFamily == "SFUIText-Bold")
+				{
+					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/SFUIText-Bold.otf");
+					Control.Typeface = font;
+				}
+				else if (Element.FontFamily == "SFUIText-Medium")
+				{
+					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/SFUIText-Medium.otf");
+					Control.Typeface = font;
+				}
+				else if (Element.FontFamily == "SF-UI-Display-Medium")
+				{
+					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/SF-UI-Display-Medium.otf");
+					Control.Typeface = font;
+				}
+				else if (Element.FontFamily == "SF-UI-Display-Regular")
+				{
+					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/SF-UI-Display-Regular.otf");
+					Control.Typeface = font;
+				}
+				else if (Element.FontFamily == "SF-UI-Display-Light")
+				{
+					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/SF-UI-Display-Light.otf");
+					Control.Typeface = font;
+				}
+				else if (Element.FontFamily == "BebasNeueBold")
+				{
+					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/BebasNeueBold.otf");
+					Control.Typeface = font;
+				}
+				else if (Element.FontFamily == "BebasNeueRegular")
+				{
+					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/BebasNeueRegular.otf");
+					Control.Typeface = font;
+				}
+				else if (Element.FontFamily == "SF-UI-Text-RegularItalic")
+				{
+					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/SF-UI-Text-RegularItalic.otf");
+					Control.Typeface = font;
+				}
+				else if (Element.FontFamily == "SF-UI-Display-Bold")
+				{
+					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/SF-UI-Display-Bold.otf");
+					Control.Typeface = font;
+				}
+				else if (Element.FontFamily == "RobotoCondensed-Bold")
+				{
+					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/RobotoCondensed-Bold.ttf");
+					Control.Typeface = font;
+				}
+				else if (Element.FontFamily == "RobotoCondensed-Regular")
+				{
+					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/RobotoCondensed-Regular.ttf");
+					Control.Typeface = font;
+				}
+				else if (Element.FontFamily == "Roboto-Regular")
+				{
+					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/Roboto-Regular.ttf");
+					Control.Typeface = font;
+				}
+				else if (Element.FontFamily == "RobotoCondensed-BoldItalic")
+				{
+					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/RobotoCondensed-BoldItalic.ttf");
+					Control.Typeface = font;
+				}
+
+				else if (Element.FontFamily == "mvboli")
+				{
+					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/mvboli.ttf");
+					Control.Typeface = font;
+				}
+
+				else if (Element.FontFamily == "Gotham-Black")
+				{
+					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/Gotham-Black.otf");
+					Control.Typeface = font;
+				}
+
+				else if (Element.FontFamily == "Gotham-Light")
+				{
+					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/Gotham-Light.otf");
+					Control.Typeface = font;
+				}
+
+				else if (Element.FontFamily == "Gotham-Medium")
+				{
+					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/Gotham-Medium.otf");
+					Control.Typeface = font;
+				}
+
+				else if (Element.FontFamily == "Gotham-Bold")
+				{
+					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/Gotham-Bold.otf");
+					Control.Typeface = font;
+				}
+
+			}
+			catch (Exception)
+			{
+
+			}
+		}
+
+	}
+}
