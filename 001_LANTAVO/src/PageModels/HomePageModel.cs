@@ -5,6 +5,7 @@ using System.Linq;
 using LANTAVO.Models;
 using LANTAVO.Models.DataObjects;
 using Xamarin.Forms;
+using Tab = LANTAVO.Models.Tab;
 
 namespace LANTAVO.PageModels
 {

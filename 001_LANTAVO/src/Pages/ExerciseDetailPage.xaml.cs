@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 using FreshMvvm;
 using Rg.Plugins.Popup.Services;
 using LANTAVO.Pages.Base;
-using LANTAVO.Service;
 using Plugin.Settings;
 
 namespace LANTAVO.Pages

@@ -5,11 +5,11 @@ using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 using Xamarin.Forms.Xaml;
 using Device = Xamarin.Forms.Device;
+using NavigationPage = Xamarin.Forms.NavigationPage;
 using XFrame = Xamarin.Forms.Frame;
 
 namespace LANTAVO.Pages
 {
-    [XamlFilePath("Pages/ExerciseRatingPage.xaml")]
     public partial class ExerciseRatingPage : BasePage
     {
         public ExerciseRatingPage()

@@ -1,8 +1,6 @@
 using System;
-using LANTAVO.Models.Data;
 using LANTAVO.PageModels;
 using LANTAVO.Pages.Base;
-using LANTAVO.Util;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

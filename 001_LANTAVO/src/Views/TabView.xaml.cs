@@ -1,5 +1,6 @@
 using LANTAVO.Models;
 using Xamarin.Forms;
+using Tab = LANTAVO.Models.Tab;
 using Xamarin.Forms.Xaml;
 
 namespace LANTAVO.Views

@@ -5,11 +5,12 @@ using Android.Graphics.Drawables;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(Label), typeof(LANTAVO.Droid.CustomRenderer.DefaultLabelRenderer))]
 namespace LANTAVO.Droid.CustomRenderer
 {
 	/// <summary>
-	/// No ExportRenderer attribute for this class appears here, so it only applies to labels where
-	/// it is registered elsewhere.
+	/// Registered above for every Label (and Label subtypes without a renderer of their own), so each
+	/// label gets the typeface its FontFamily names.
 	/// </summary>
 	public class DefaultLabelRenderer : LabelRenderer
 	{
