@@ -10,12 +10,12 @@ namespace LANTAVO.Tests
     public class AccountTests
     {
         /// <summary>
-        /// An unsigned JWT whose exp claim is the given time.
+        /// An unsigned JWT with these claims; by default, member A's, expiring at the given time.
         /// </summary>
-        internal static string Token(DateTimeOffset expires)
+        internal static string Token(DateTimeOffset expires, string claims = null)
         {
             string Part(string json) => Convert.ToBase64String(Encoding.UTF8.GetBytes(json)).TrimEnd('=').Replace('+', '-').Replace('/', '_');
-            return Part("{\"alg\":\"none\"}") + "." + Part("{\"sub\":\"user-a\",\"exp\":" + expires.ToUnixTimeSeconds() + "}") + ".";
+            return Part("{\"alg\":\"none\"}") + "." + Part(claims ?? "{\"sub\":\"user-a\",\"exp\":" + expires.ToUnixTimeSeconds() + "}") + ".";
         }
 
         [Fact]
@@ -70,7 +70,7 @@ namespace LANTAVO.Tests
             var expires = new DateTimeOffset(2030, 1, 2, 3, 4, 5, TimeSpan.Zero);
             Assert.Equal(expires, JwtUtility.GetTokenExpiration(Token(expires)));
             Assert.Null(JwtUtility.GetTokenExpiration("not a token"));
-            Assert.Null(JwtUtility.GetTokenExpiration(Token(expires).Replace("exp", "iat")));
+            Assert.Null(JwtUtility.GetTokenExpiration(Token(expires, "{\"sub\":\"user-a\"}")));
         }
     }
 }

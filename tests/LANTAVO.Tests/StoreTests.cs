@@ -33,7 +33,7 @@ namespace LANTAVO.Tests
             var first = await stores.FoodStore.GetItemsByCategoryAsync("protein");
             Assert.Equal(50, first.Count());
             Assert.Equal(60, ((IQueryResultEnumerable<Food>)first).TotalCount);
-            Assert.Equal(first.OrderBy(f => f.Name, StringComparer.Ordinal).Select(f => f.Id), first.Select(f => f.Id));
+            Assert.Equal(first.OrderBy(f => f.Name).Select(f => f.Id), first.Select(f => f.Id));
 
             var next = await stores.FoodStore.GetNextItemsByCategoryAsync(50, "protein");
             Assert.Equal(10, next.Count());

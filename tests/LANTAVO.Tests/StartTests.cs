@@ -1,0 +1,43 @@
+using System;
+using LANTAVO.DataStore.Implementation;
+using LANTAVO.Helpers;
+using LANTAVO.Pages;
+using LANTAVO.Pages.Base;
+using Xamarin.Forms;
+using Xunit;
+
+namespace LANTAVO.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void J1_WithoutSignInTheContactPageOpensElseTheHomePage()
+        {
+            var screen = Run.Start();
+            var container = Assert.IsType<BaseNavigationContainer>(Application.Current.MainPage);
+            Assert.IsType<ContactPage>(container.CurrentPage);
+            Assert.Contains("VOUS-SOUHAITEZ ÊTRE COACHÉ ?", screen);
+
+            screen = Run.Start("user-a");
+            Assert.IsType<HomePage>(((NavigationPage)Application.Current.MainPage).CurrentPage);
+            Assert.Contains("BIENVENUE", screen);
+        }
+
+        [Fact]
+        public void J16_AnExpiredTokenSignsOutOnResumeAndAtStart()
+        {
+            Run.Start("user-a");
+            Settings.AuthToken = AccountTests.Token(DateTimeOffset.Now.AddMinutes(-5));
+            Application.Current.SendResume();
+            Run.Do();
+            Assert.Null(StoreManager.MobileService.CurrentUser);
+            Assert.Equal("", Settings.UserId);
+
+            Settings.UserId = "user-a";
+            Settings.AuthToken = AccountTests.Token(DateTimeOffset.Now.AddMinutes(-5));
+            StandInDevice.Phone.Start();
+            Assert.IsType<ContactPage>(Run.Page);
+            Assert.Equal("", Settings.AuthToken);
+        }
+    }
+}
