@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
 using Android.OS;
+using FreshMvvm;
+using LANTAVO.DataStore.Abstraction;
 using LANTAVO.Helpers;
 using Rg.Plugins.Popup.Pages;
 using StandInDevice;
@@ -33,10 +35,12 @@ namespace LANTAVO.Tests
         }
 
         /// <summary>
-        /// Runs each command, which must find what it acts on and raise no error; returns the screen.
+        /// Runs what is due, then each command, which must find what it acts on and raise no error;
+        /// returns the screen.
         /// </summary>
         public static string Do(params string[] commands)
         {
+            Phone.WaitIdle();
             foreach (var command in commands)
             {
                 Assert.Null(Phone.Do(command));
@@ -51,6 +55,11 @@ namespace LANTAVO.Tests
         public static Page Page => Platform.ShownPages.Last(page => !(page is PopupPage));
 
         public static T Model<T>() => (T)Page.BindingContext;
+
+        /// <summary>
+        /// The running app's stores.
+        /// </summary>
+        public static IStoreManager Stores => FreshIOC.Container.Resolve<IStoreManager>();
 
         public static PopupPage Popup => Platform.ShownPages.LastOrDefault() as PopupPage;
 
