@@ -1,6 +1,5 @@
 // Stand-in for the Xamarin.Essentials package's browser (its served build only throws off a
 // device): the opened address is kept for the stand-in device's screen and for tests.
-using System;
 using System.Threading.Tasks;
 
 namespace Xamarin.Essentials
@@ -15,12 +14,10 @@ namespace Xamarin.Essentials
     {
         public static string LastUri { get; private set; }
 
-        public static event EventHandler Opened;
 
         public static Task OpenAsync(string uri, BrowserLaunchMode launchMode)
         {
             LastUri = uri;
-            Opened?.Invoke(null, EventArgs.Empty);
             return Task.CompletedTask;
         }
     }

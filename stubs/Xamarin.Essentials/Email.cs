@@ -1,6 +1,5 @@
 // Stand-in for the Xamarin.Essentials package's mail composer (its served build only throws off a
 // device): the composed message is kept for the stand-in device's screen and for tests.
-using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
@@ -19,12 +18,10 @@ namespace Xamarin.Essentials
     {
         public static EmailMessage LastMessage { get; private set; }
 
-        public static event EventHandler Composed;
 
         public static Task ComposeAsync(EmailMessage message)
         {
             LastMessage = message;
-            Composed?.Invoke(null, EventArgs.Empty);
             return Task.CompletedTask;
         }
     }
