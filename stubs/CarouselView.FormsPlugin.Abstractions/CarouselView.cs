@@ -1,5 +1,6 @@
 // Stand-in for the CarouselView.FormsPlugin package (not served here): only the members LANTAVO's
-// XAML sets and its code calls. It shows the item at Position; there is no swiping or animation.
+// XAML sets and its code calls. It shows the item at Position; the stand-in device swipes it by one
+// item. There is no animation.
 using System.Collections;
 using System.Linq;
 using Xamarin.Forms;
@@ -96,6 +97,20 @@ namespace CarouselView.FormsPlugin.Abstractions
         {
             get => (bool)GetValue(AnimateTransitionProperty);
             set => SetValue(AnimateTransitionProperty, value);
+        }
+
+        /// <summary>
+        /// A swipe, as the plug-in takes it: while IsSwipeEnabled, a swipe to the left shows the
+        /// next item and one to the right the one before, staying within the items.
+        /// </summary>
+        public void Swipe(bool toTheLeft)
+        {
+            var count = ItemsSource?.Cast<object>().Count() ?? 0;
+            var position = Position + (toTheLeft ? 1 : -1);
+            if (IsSwipeEnabled && position >= 0 && position < count)
+            {
+                Position = position;
+            }
         }
 
         static void OnShownItemChanged(BindableObject bindable, object oldValue, object newValue)

@@ -23,6 +23,7 @@ namespace StandInDevice
         private static readonly TimeSpan IdleTime = TimeSpan.FromMilliseconds(150);
         private static EmailMessage _seenMessage;
         private static string _seenUri;
+        private static bool _inBackground;
 
         /// <summary>
         /// Launches the app afresh, as Android does: the LANTAVO.Droid activity marked
@@ -32,6 +33,7 @@ namespace StandInDevice
         {
             MainQueue.Reset();
             Platform.Reset();
+            _inBackground = false;
             var launcher = Assembly.Load("LANTAVO.Droid").GetTypes()
                 .Single(type => type.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
             new Activity().StartActivity(launcher);
@@ -65,6 +67,10 @@ namespace StandInDevice
         /// </summary>
         public static string Screen()
         {
+            if (_inBackground)
+            {
+                return "(home screen: the app is in the background)";
+            }
             var lines = new List<string>();
             var page = Platform.ShownPages.LastOrDefault(shown => !(shown is PopupPage));
             if (page == null)
@@ -110,11 +116,29 @@ namespace StandInDevice
         {
             var words = line.Split(new[] { ' ' }, 2);
             var rest = words.Length > 1 ? words[1].Trim() : "";
+            if (_inBackground && words[0] != "" && words[0] != "open" && words[0] != "network")
+            {
+                return "the app is in the background: open it first";
+            }
             switch (words[0])
             {
                 case "":
                 case "quit":
                     return null;
+                case "home":
+                    _inBackground = true;
+                    Platform.Activity.PerformPause();
+                    return null;
+                case "open":
+                    if (!_inBackground)
+                    {
+                        return "the app is already open";
+                    }
+                    _inBackground = false;
+                    Platform.Activity.PerformResume();
+                    return null;
+                case "swipe" when rest == "left" || rest == "right":
+                    return Swipe(rest == "left");
                 case "tap":
                     return Tap(rest);
                 case "type":
@@ -127,7 +151,7 @@ namespace StandInDevice
                     ((ConnectivityImplementation)CrossConnectivity.Current).SetConnected(rest == "on");
                     return null;
                 default:
-                    return $"unknown command: {line} (tap TEXT, type NAME TEXT, key NAME next|done, back, network off|on, quit)";
+                    return $"unknown command: {line} (tap TEXT, type NAME TEXT, key NAME next|done, back, swipe left|right, home, open, network off|on, quit)";
             }
         }
 
@@ -202,6 +226,20 @@ namespace StandInDevice
                 return $"'{words[0]}' has no native entry";
             }
             control.OnEditorAction(words[1] == "next" ? ImeAction.Next : ImeAction.Done);
+            return null;
+        }
+
+        /// <summary>
+        /// Swipes the first carousel shown, in the pop-up on top first.
+        /// </summary>
+        private static string Swipe(bool toTheLeft)
+        {
+            var carousel = Scans().Select(scan => scan.Carousel).FirstOrDefault(found => found != null);
+            if (carousel == null)
+            {
+                return "no carousel to swipe";
+            }
+            carousel.Swipe(toTheLeft);
             return null;
         }
 
@@ -317,6 +355,8 @@ namespace StandInDevice
 
             public List<Field> Fields { get; } = new List<Field>();
 
+            public CarouselView.FormsPlugin.Abstractions.CarouselView Carousel { get; private set; }
+
             private void Walk(Element element, List<string> lines)
             {
                 if (element is VisualElement visual && !visual.IsVisible)
@@ -331,6 +371,10 @@ namespace StandInDevice
                     Show(lines, $"[entry {element.StyleId ?? placeholder}: {ShownText(input)}{(input.IsFocused ? " (focused)" : "")}]");
                     Fields.Add(new Field { Input = input, Names = new[] { element.StyleId, input.StyleId, placeholder } });
                     return;
+                }
+                if (element is CarouselView.FormsPlugin.Abstractions.CarouselView carousel && Carousel == null)
+                {
+                    Carousel = carousel;
                 }
 
                 switch (element)

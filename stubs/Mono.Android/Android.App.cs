@@ -1,5 +1,5 @@
 // Stand-in for Android's activities (Mono.Android, not on this machine): only the members
-// LANTAVO.Droid calls, and StartActivity for the stand-in device.
+// LANTAVO.Droid calls, and StartActivity, PerformPause and PerformResume for the stand-in device.
 using System;
 using Android.Content;
 using Android.Content.PM;
@@ -10,7 +10,8 @@ namespace Android.App
 {
     /// <summary>
     /// One screen of the app. StartActivity creates the next one and calls its OnCreate, as Android
-    /// would; the activity's Window holds its soft-input mode and window flags.
+    /// would; the activity's Window holds its soft-input mode and window flags. The stand-in device
+    /// calls PerformPause and PerformResume when the app leaves the screen and comes back.
     /// </summary>
     public class Activity : Context
     {
@@ -18,6 +19,24 @@ namespace Android.App
 
         protected virtual void OnCreate(Bundle savedInstanceState)
         {
+        }
+
+        protected virtual void OnPause()
+        {
+        }
+
+        protected virtual void OnResume()
+        {
+        }
+
+        public void PerformPause()
+        {
+            OnPause();
+        }
+
+        public void PerformResume()
+        {
+            OnResume();
         }
 
         public void StartActivity(Type type)

@@ -27,9 +27,9 @@ namespace LANTAVO.Tests
         public void J16_AnExpiredTokenSignsOutOnResumeAndAtStart()
         {
             Run.Start("user-a");
+            Run.Do("home");
             Settings.AuthToken = AccountTests.Token(DateTimeOffset.Now.AddMinutes(-5));
-            Application.Current.SendResume();
-            Run.Do();
+            Run.Do("open");
             Assert.Null(StoreManager.MobileService.CurrentUser);
             Assert.Equal("", Settings.UserId);
 

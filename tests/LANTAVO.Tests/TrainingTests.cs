@@ -41,9 +41,10 @@ namespace LANTAVO.Tests
             Assert.Contains("- 1. Tractions assistées | Terminé\n- 2. Pompes\n", screen.Replace("\r", ""));
             Assert.Equal(2, Run.Find<CarouselViewControl>().Position);
 
-            Run.Find<CarouselViewControl>().Position = 0;
+            Run.Do("swipe right");
+            Assert.Equal(1, Run.Find<TabSlider>().SelectedIndex);
+            Assert.Contains("- 1. Développé couché | Terminé", Run.Do("swipe right", "swipe right"));
             Assert.Equal(0, Run.Find<TabSlider>().SelectedIndex);
-            Assert.Contains("- 1. Développé couché | Terminé", Run.Do());
 
             Run.Do("tap 2. Rowing barre");
             Assert.Equal("2. Rowing barre", Run.Page.Title);
