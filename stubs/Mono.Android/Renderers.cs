@@ -188,6 +188,25 @@ namespace Xamarin.Forms.Platform.Android
         }
     }
 
+    /// <summary>
+    /// The web view renderer's own client: a finished load tells the element it has navigated.
+    /// </summary>
+    public class FormsWebViewClient : global::Android.Webkit.WebViewClient
+    {
+        private readonly WebViewRenderer _renderer;
+
+        public FormsWebViewClient(WebViewRenderer renderer)
+        {
+            _renderer = renderer;
+        }
+
+        public override void OnPageFinished(AWebView view, string url)
+        {
+            ((IWebViewController)_renderer.Element).SendNavigated(
+                new WebNavigatedEventArgs(WebNavigationEvent.NewPage, _renderer.Element.Source, url, WebNavigationResult.Success));
+        }
+    }
+
     public static class ColorExtensions
     {
         public static AColor ToAndroid(this Color self)

@@ -51,6 +51,9 @@ namespace LANTAVO.Tests
             Assert.Contains("[alert Succès: La valeur a bien été supprimée.] [Ok]", Run.Do());
             Assert.Contains("31 CMS\nHISTORIQUE\n- 12/07/2026 | 31 CMS", Run.Do("tap Ok").Replace("\r", ""));
             Assert.Contains("- BRAS | 31 CMS", Run.Do("back"));
+
+            Run.Do("tap BRAS", "tap addEvolution.png", "type ValueToAdd 30", "tap Valider", "tap Supprimer", "tap Ok");
+            Assert.Contains("- BRAS | 31 CMS", Run.Do("back"));
         }
 
         [Fact]

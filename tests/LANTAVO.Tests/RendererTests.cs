@@ -63,9 +63,15 @@ namespace LANTAVO.Tests
             var canvas = new Canvas();
             ((AView)Platform.GetRenderer(dot)).Draw(canvas);
             Assert.Equal(16 * 3, canvas.LastClip.RadiusX);
+            ((AView)Platform.GetRenderer(dot)).Layout(0, 0, 64, 48);
+            ((AView)Platform.GetRenderer(dot)).Draw(canvas);
+            Assert.Equal(64, canvas.LastClip.Bounds.Right);
 
             var window = Platform.Activity.Window;
+            window.Attributes.Flags = (WindowManagerFlags)0x80;
+            DependencyService.Get<IStatusBar>().ShowStatusBar();
             var flags = window.Attributes.Flags;
+            Assert.Equal((WindowManagerFlags)0x80, flags);
             DependencyService.Get<IStatusBar>().HideStatusBar();
             Assert.True(window.Attributes.Flags.HasFlag(WindowManagerFlags.TranslucentStatus));
             DependencyService.Get<IStatusBar>().ShowStatusBar();

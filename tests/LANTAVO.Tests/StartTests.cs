@@ -32,6 +32,8 @@ namespace LANTAVO.Tests
             Run.Do("open");
             Assert.Null(StoreManager.MobileService.CurrentUser);
             Assert.Equal("", Settings.UserId);
+            Run.Do("tap go.png", "back", "tap Ok", "tap whiteMenuIcon.png", "tap > CONNEXION", "type emailEntry marc@lantavo.example", "type pwdEntry coach2026", "tap CONNEXION");
+            Assert.Contains("MARC PETIT", Run.Do());
 
             Settings.UserId = "user-a";
             Settings.AuthToken = AccountTests.Token(DateTimeOffset.Now.AddMinutes(-5));

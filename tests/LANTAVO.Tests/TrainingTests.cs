@@ -1,7 +1,11 @@
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using CarouselView.FormsPlugin.Abstractions;
+using FreshMvvm;
+using LANTAVO.Models;
 using LANTAVO.Controls;
 using LANTAVO.PageModels;
 using LANTAVO.Pages;
@@ -48,6 +52,26 @@ namespace LANTAVO.Tests
 
             Run.Do("tap 2. Rowing barre");
             Assert.Equal("2. Rowing barre", Run.Page.Title);
+
+            Run.Do("back");
+            var navigation = DispatchProxy.Create<IPageModelCoreMethods, PushRecorder>();
+            Run.Model<WeekDetailPageModel>().CoreMethods = navigation;
+            Run.Do("tap 1. Développé couché");
+            Assert.IsType<SeanceExerciseListModel>(Assert.Single(((PushRecorder)(object)navigation).Pushed));
+        }
+
+        /// <summary>
+        /// Page-model navigation that only records what is pushed.
+        /// </summary>
+        public class PushRecorder : DispatchProxy
+        {
+            public List<object> Pushed { get; } = new List<object>();
+
+            protected override object Invoke(MethodInfo targetMethod, object[] args)
+            {
+                Pushed.Add(args[0]);
+                return Task.CompletedTask;
+            }
         }
 
         [Fact]

@@ -17,13 +17,13 @@ namespace LANTAVO.Helper
             "FloatingViewScaleY", typeof(double), typeof(CarouselCustomEffect), default(double), propertyChanged: OnFloatingViewScaleYChanged);
 
         public static readonly BindableProperty CarouselViewInitializeProperty = BindableProperty.CreateAttached(
-           "CarouselViewInitialize", typeof(Grid), typeof(CarouselCustomEffect), default(Grid), propertyChanged: OnCarouselViewInitializeChanged);
+           "CarouselViewInitialize", typeof(CarouselView.FormsPlugin.Abstractions.CarouselView), typeof(CarouselCustomEffect), default(CarouselView.FormsPlugin.Abstractions.CarouselView), propertyChanged: OnCarouselViewInitializeChanged);
         public static double GetFloatingViewTranslateX(BindableObject obj)
         {
             return (double)obj.GetValue(FloatingViewTranslateXProperty);
         }
 
-        public static void SetFloatingViewTranslateX(BindableObject obj, string value)
+        public static void SetFloatingViewTranslateX(BindableObject obj, double value)
         {
             obj.SetValue(FloatingViewTranslateXProperty, value);
         }
@@ -37,7 +37,7 @@ namespace LANTAVO.Helper
             return (double)obj.GetValue(FloatingViewScaleYProperty);
         }
 
-        public static void SetFloatingViewScaleY(BindableObject obj, string value)
+        public static void SetFloatingViewScaleY(BindableObject obj, double value)
         {
             obj.SetValue(FloatingViewScaleYProperty, value);
         }
@@ -50,12 +50,12 @@ namespace LANTAVO.Helper
             ((Grid)bindable).ScaleY = Convert.ToDouble(newValue);
         }
 
-        public static Grid GetCarouselViewInitialize(BindableObject obj)
+        public static CarouselView.FormsPlugin.Abstractions.CarouselView GetCarouselViewInitialize(BindableObject obj)
         {
-            return (Grid)obj.GetValue(CarouselViewInitializeProperty);
+            return (CarouselView.FormsPlugin.Abstractions.CarouselView)obj.GetValue(CarouselViewInitializeProperty);
         }
 
-        public static void SetCarouselViewInitialize(BindableObject obj, string value)
+        public static void SetCarouselViewInitialize(BindableObject obj, CarouselView.FormsPlugin.Abstractions.CarouselView value)
         {
             obj.SetValue(CarouselViewInitializeProperty, value);
         }

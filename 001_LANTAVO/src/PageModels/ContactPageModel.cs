@@ -39,13 +39,20 @@ namespace LANTAVO.PageModels
                         Body = "Bienvenue😁, et merci d’ avoir télécharger l’application lantavo💥\n\n\nComment puis je t aider⁉\uFE0F\nDis moi tout 👇🏻\n\n\n✅Que recherche tu avec moi ?\n\n\n✅Quel est ton objectif🤩? "
                     };
                     // On iOS the status bar colour is switched before the mail composer opens and
-                    // restored once ComposeAsync returns; keep the two calls paired so the bar is
-                    // not left changed.
+                    // restored once ComposeAsync returns or fails; keep the two calls paired so the
+                    // bar is not left changed.
                     if (Device.RuntimePlatform == "iOS")
                     {
                         DependencyService.Get<IStatusBar>().ChangeStatusBarColor();
                     }
-                    await Email.ComposeAsync(message);
+                    try
+                    {
+                        await Email.ComposeAsync(message);
+                    }
+                    catch (FeatureNotSupportedException)
+                    {
+                        // No mail composer or account on this device: nothing is sent.
+                    }
                     if (Device.RuntimePlatform == "iOS")
                     {
                         DependencyService.Get<IStatusBar>().OriginChangeStatusBarColor();

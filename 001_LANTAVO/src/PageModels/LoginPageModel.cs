@@ -94,7 +94,14 @@ namespace LANTAVO.PageModels
 						To = recip,
 						Body = ""
 					};
-					await Xamarin.Essentials.Email.ComposeAsync(message);
+					try
+					{
+						await Xamarin.Essentials.Email.ComposeAsync(message);
+					}
+					catch (Xamarin.Essentials.FeatureNotSupportedException)
+					{
+						// No mail composer or account on this device: nothing is sent.
+					}
 				});
 			} 
 		}

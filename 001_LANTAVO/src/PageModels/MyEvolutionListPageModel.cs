@@ -46,7 +46,7 @@ namespace LANTAVO.PageModels
 
 		private async Task LoadData()
 		{
-			// The subscription is dropped on every load. SubUnsub then re-adds it once per opened
+			// The subscription is dropped on every load. SubUnsub then re-adds it for the opened
 			// detail page, so at most one reload handler exists.
 			MessagingCenter.Unsubscribe<MyEvolutionDetailPageModel>(this, "ReloadCollection");
 
@@ -122,12 +122,12 @@ namespace LANTAVO.PageModels
 
 		void SubUnsub()
 		{
-			// This is a one-shot handler: it reloads once and then unsubscribes, and LoadData also
-			// unsubscribes as it starts.
+			// LoadData unsubscribes as it starts, so the handler subscribes again once it has
+			// reloaded: each add or delete on the open detail page reloads the list.
 			MessagingCenter.Subscribe<MyEvolutionDetailPageModel>(this, "ReloadCollection", async (obj) =>
 			{
 				await LoadData();
-				MessagingCenter.Unsubscribe<MyEvolutionDetailPageModel>(this, "ReloadCollection");
+				SubUnsub();
 			});
 		}
 	}

@@ -15,13 +15,13 @@ namespace LANTAVO.Views
 
         /// <summary>
         /// Clearing the selection afterwards lets the same row raise ItemSelected again on its next
-        /// tap.
+        /// tap; the ItemSelected that the clearing raises carries no item and is skipped.
         /// </summary>
         void Handle_ItemSelected(object sender, SelectedItemChangedEventArgs e)
         {
             var tab = BindingContext as Tab;
 
-            if (tab != null)
+            if (tab != null && e.SelectedItem != null)
             {
                 tab.ExerciseSelected.Execute(e.SelectedItem);
                 (sender as ListView).SelectedItem = null;

@@ -22,9 +22,8 @@ namespace LANTAVO.Droid.CustomRenderer
 		{
 			base.OnElementChanged(e);
 
-			// Runs only on the first attach, so a recycled renderer that gets a new element does
-			// not reload the typeface here.
-			if (e.OldElement == null)
+			// Runs on each new element, so a recycled renderer also loads the new label's typeface.
+			if (e.NewElement != null)
 			{
 				changeFont();
 			}

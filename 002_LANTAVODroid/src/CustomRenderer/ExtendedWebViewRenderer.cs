@@ -26,19 +26,19 @@ namespace LANTAVO.Droid.CustomRenderer
             var webView = e.NewElement as ExtendedWebView;
             if (webView != null && e.OldElement == null)
             {
-                Control.SetWebViewClient(new ExtendedWebViewClient(webView));
+                Control.SetWebViewClient(new ExtendedWebViewClient(webView, this));
             }
 
         }
         /// <summary>
         /// Keeps a reference to the Forms element so it can write the height back after the page
-        /// loads.
+        /// loads; the framework's client underneath still raises the element's navigation events.
         /// </summary>
-        private class ExtendedWebViewClient : WebViewClient
+        private class ExtendedWebViewClient : FormsWebViewClient
         {
             private readonly ExtendedWebView _control;
 
-            public ExtendedWebViewClient(ExtendedWebView control)
+            public ExtendedWebViewClient(ExtendedWebView control, WebViewRenderer renderer) : base(renderer)
             {
                 _control = control;
             }

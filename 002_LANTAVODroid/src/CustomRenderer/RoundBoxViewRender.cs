@@ -38,9 +38,9 @@ namespace LANTAVO.Droid.CustomRenderer
         {
             base.OnSizeChanged(w, h, oldw, oldh);
 
-            // Bounds are rebuilt only when both width and height change; if just one changes, the
-            // old bounds are kept. On the first layout both old values are 0.
-            if (w != oldw && h != oldh)
+            // Bounds are rebuilt when the width or the height changes. On the first layout both old
+            // values are 0.
+            if (w != oldw || h != oldh)
             {
                 _bounds = new RectF(0, 0, w, h);
             }

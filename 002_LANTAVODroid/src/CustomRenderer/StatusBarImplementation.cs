@@ -15,7 +15,7 @@ namespace LANTAVO.Droid.CustomRenderer
     /// </summary>
     public class StatusBarImplementation : IStatusBar
     {
-        WindowManagerFlags _originalFlags;
+        WindowManagerFlags? _originalFlags;
 
         public StatusBarImplementation()
         {
@@ -25,9 +25,12 @@ namespace LANTAVO.Droid.CustomRenderer
         {
             var window = ((Activity)Forms.Context).Window;
             var attrs = window.Attributes;
-            // Saved on every call, so calling HideStatusBar twice overwrites the saved value with
-            // flags that already include TranslucentStatus.
-            _originalFlags = attrs.Flags;
+            // Saved only while the bar is shown, so a second HideStatusBar keeps the flags from
+            // before the first.
+            if (_originalFlags == null)
+            {
+                _originalFlags = attrs.Flags;
+            }
             attrs.Flags |= WindowManagerFlags.TranslucentStatus;
             window.Attributes = attrs;
         }
@@ -36,9 +39,13 @@ namespace LANTAVO.Droid.CustomRenderer
         {
             var window = ((Activity)Forms.Context).Window;
             var attrs = window.Attributes;
-            // Before any HideStatusBar call this is the default value, which clears every window
-            // flag.
-            attrs.Flags = _originalFlags;
+            // Before any HideStatusBar call there is nothing to restore, and the flags stay.
+            if (_originalFlags == null)
+            {
+                return;
+            }
+            attrs.Flags = _originalFlags.Value;
+            _originalFlags = null;
             window.Attributes = attrs;
         }
         public void ChangeStatusBarColor()

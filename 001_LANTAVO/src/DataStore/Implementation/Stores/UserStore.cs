@@ -48,9 +48,9 @@ namespace LANTAVO.DataStore.Implementation.Stores
 
             if (userId != null)
             {
-                // The first user loaded is cached for the life of this store and returned on later
-                // calls without a server lookup.
-                if(currentUser != null)
+                // The user loaded last is cached and returned on later calls for the same user id
+                // without a server lookup.
+                if(currentUser != null && currentUser.Id == userId)
                 {
                     return currentUser;
                 }
