@@ -123,7 +123,9 @@ namespace LANTAVO.PageModels
 		void SubUnsub()
 		{
 			// LoadData unsubscribes as it starts, so the handler subscribes again once it has
-			// reloaded: each add or delete on the open detail page reloads the list.
+			// reloaded: each add or delete on the open detail page reloads the list. A subscription
+			// left from an earlier detail page is dropped first, so one handler exists.
+			MessagingCenter.Unsubscribe<MyEvolutionDetailPageModel>(this, "ReloadCollection");
 			MessagingCenter.Subscribe<MyEvolutionDetailPageModel>(this, "ReloadCollection", async (obj) =>
 			{
 				await LoadData();
