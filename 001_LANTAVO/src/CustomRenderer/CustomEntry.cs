@@ -113,10 +113,9 @@ namespace LANTAVO.CustomRenderer
                 {
                     ((Button)DoneView).SendClicked();
                     Unfocus();
-                    Unfocus();
                 }
                 else
-                    DoneView?.Focus();
+                    DoneView.Focus();
             }
             else if (DoneItem != null)
             {

@@ -45,21 +45,21 @@ namespace LANTAVO.Droid.CustomRenderer
 
                 // Assumes the element is a CustomEntry; a plain Entry would fail with a null
                 // reference here.
-                var element1 = e.NewElement as CustomEntry;
+                var element = e.NewElement as CustomEntry;
 
-                if (element1.ReturnButton == ReturnButtonType.Next)
+                if (element.ReturnButton == ReturnButtonType.Next)
                 {
                     Control.ImeOptions = Android.Views.InputMethods.ImeAction.Next;
-                    Control.EditorAction += (object sender, Android.Widget.TextView.EditorActionEventArgs args) => (element1 as CustomEntry).OnNext();
+                    Control.EditorAction += (object sender, Android.Widget.TextView.EditorActionEventArgs args) => element.OnNext();
                 }
-                else if (element1.ReturnButton == ReturnButtonType.Done)
+                else if (element.ReturnButton == ReturnButtonType.Done)
                 {
                     // The Done return type shows a Go action key; after OnDone, focus is cleared,
                     // which lets the soft-input mode below go back.
                     Control.ImeOptions = Android.Views.InputMethods.ImeAction.Go;
                     Control.EditorAction += (object sender, Android.Widget.TextView.EditorActionEventArgs args) =>
                     {
-                        (element1 as CustomEntry).OnDone();
+                        element.OnDone();
                         Control.ClearFocus();
                     };
                 }
