@@ -128,9 +128,8 @@ namespace LANTAVO.PageModels
 
                 List<Food> newFoodsCollection = new List<Food>();
 
-                foreach (var item in foodList)
+                foreach (var food in foodList)
                 {
-                    Food food = item;
                     // Turns per-100 g content into the grams that meet the target: a 150 g target
                     // and 25 g per 100 g give 600 g. Integer division truncates, and a zero amount
                     // would throw. The item is changed in place, so foodSaveList holds the
@@ -169,9 +168,8 @@ namespace LANTAVO.PageModels
 
                         foodSaveList.AddRange(foodList);
 
-                        foreach (var item in foodList)
+                        foreach (var food in foodList)
                         {
-                            Food food = item;
                             food.NutrientAmount = (recommended * 100) / food.NutrientAmount;
                         }
 

@@ -64,12 +64,12 @@ namespace LANTAVO.PageModels
             base.Init(initData);
 
             // Any other init data leaves Title, Tabs and SelectedIndex unset.
-            if (initData is Tuple<Week, List<Tab>, int>)
+            if (initData is Tuple<Week, List<Tab>, int> weekData)
             {
-                week = ((Tuple<Week, List<Tab>, int>)initData).Item1;
+                week = weekData.Item1;
                 Title = week.Name;
-                var _tabs = ((Tuple<Week, List<Tab>, int>)initData).Item2;
-                foreach (var item in _tabs)
+                var weekTabs = weekData.Item2;
+                foreach (var item in weekTabs)
                 {
                     // Each tab needs this model so its ExerciseSelected command can push through
                     // this page's navigation.
@@ -78,11 +78,11 @@ namespace LANTAVO.PageModels
 
                 // Tabs are assigned before SelectedIndex so the index points into a collection
                 // that already exists.
-                Tabs = new ObservableCollection<Tab>(_tabs);
+                Tabs = new ObservableCollection<Tab>(weekTabs);
 
                 if (Tabs != null)
                 {
-                    SelectedIndex = (((Tuple<Week, List<Tab>, int>)initData).Item3);
+                    SelectedIndex = weekData.Item3;
                 }
             }
         }

@@ -18,12 +18,12 @@ namespace LANTAVO.Pages
         {
             // A count that is a multiple of 50 means the last batch came back full; a null
             // collection fails this check, so nothing loads.
-            if (this.BindingContext is PageModels.NutritionalEquivalencesPageModel)
-                if ((this.BindingContext as PageModels.NutritionalEquivalencesPageModel).FoodCollection?.Count % 50 == 0)
+            if (this.BindingContext is PageModels.NutritionalEquivalencesPageModel pageModel)
+                if (pageModel.FoodCollection?.Count % 50 == 0)
                 {
                     // Only the last row scrolling into view requests the next batch.
-                    if ((e.Item as Models.DataObjects.Food) == (this.BindingContext as PageModels.NutritionalEquivalencesPageModel).FoodCollection?.LastOrDefault())
-                        (this.BindingContext as PageModels.NutritionalEquivalencesPageModel).LoadMoreCommand.Execute(null);
+                    if ((e.Item as Models.DataObjects.Food) == pageModel.FoodCollection?.LastOrDefault())
+                        pageModel.LoadMoreCommand.Execute(null);
                 }
         }
     }
