@@ -137,19 +137,19 @@ namespace LANTAVO.PageModels
                     var i = 0;
 					foreach (var seance in seances) {
 						var exercises = await StoreManager.ExerciseStore.GetItemsBySeanceIdAsync(seance.Id);
-						var exs = new List<Exercise>(exercises);
-						ObservableCollection<SeanceExerciseListModel> SeanceExerciseList;
+						var exerciseList = new List<Exercise>(exercises);
+						ObservableCollection<SeanceExerciseListModel> seanceExerciseList;
 
 						// A session without exercises still gets a tab, with an empty list.
-						if (exs != null && exs.Any()) {
-							SeanceExerciseList = new ObservableCollection<SeanceExerciseListModel>();
+						if (exerciseList != null && exerciseList.Any()) {
+							seanceExerciseList = new ObservableCollection<SeanceExerciseListModel>();
 
 							// The displayed Index is 1-based. For example, the third exercise (j =
 							// 2) shows as 3.
 							for (int j = 0; j < exercises.Count(); j++) {
-								SeanceExerciseList.Add(new SeanceExerciseListModel
+								seanceExerciseList.Add(new SeanceExerciseListModel
 								{
-									Exercise = exs[j],
+									Exercise = exerciseList[j],
 									Index = j+1
 								});
 							}
@@ -157,13 +157,13 @@ namespace LANTAVO.PageModels
 
 						}
 						else {
-							SeanceExerciseList = new ObservableCollection<SeanceExerciseListModel>();
+							seanceExerciseList = new ObservableCollection<SeanceExerciseListModel>();
 						}
 
                         tabs.Add(new Tab {
                             TabName = seance.Name,
 							Model = new PageModels.WeekDetailPageModel(),
-							WeekExerciseList  = SeanceExerciseList
+							WeekExerciseList  = seanceExerciseList
 						});
 
                         // i counts tabs in the order the store returns sessions, so it matches the

@@ -56,13 +56,13 @@ namespace LANTAVO.PageModels
 				var mesureList = new List<Evolution>();
 
                 // The rows follow the declaration order of EvolutionKind, one per value.
-                var array = Enum.GetValues(typeof(EvolutionKind));
+                var kinds = Enum.GetValues(typeof(EvolutionKind));
 
-                for (int i = 0; i < array.Length; i++){
+                for (int i = 0; i < kinds.Length; i++){
 
-					var item = (EvolutionKind)array.GetValue(i);
+					var kind = (EvolutionKind)kinds.GetValue(i);
 
-					var evolution = await StoreManager.EvolutionStore.GetLastMeasurementByUserIdAndKindAsync(user.Id, item.ToString());
+					var evolution = await StoreManager.EvolutionStore.GetLastMeasurementByUserIdAndKindAsync(user.Id, kind.ToString());
 
 					if (evolution != null)
 					{
@@ -74,11 +74,11 @@ namespace LANTAVO.PageModels
 						// A kind with no stored value gets an unsaved zero row. Weight uses kgs
 						// and every other kind uses cms, so the detail page still has a unit and a
 						// user id.
-						if (item.ToString().ToLower() == "poids")
+						if (kind.ToString().ToLower() == "poids")
 						{
 							evolution = new Evolution
 							{
-								Kind = item.ToString().ToUpper(),
+								Kind = kind.ToString().ToUpper(),
 								Measurement = 0,
 								MeasurementUnit = "kgs",
 								UserId = user.Id
@@ -88,7 +88,7 @@ namespace LANTAVO.PageModels
 						{
 							evolution = new Evolution
 							{
-								Kind = item.ToString().ToUpper(),
+								Kind = kind.ToString().ToUpper(),
 								Measurement = 0,
 								MeasurementUnit = "cms",
 								UserId = user.Id

@@ -13,10 +13,10 @@ namespace LANTAVO.PageModels
     public class MyNutritionPageModel : BasePageModel
     {
         ObservableCollection<MyNutritionListModel> myNutritionList;
-        string txt;
-        HtmlWebViewSource txtWebView;
+        string adviceText;
+        HtmlWebViewSource adviceTextWebView;
         User user;
-        Nutrition nutri;
+        Nutrition nutrition;
 
         public ObservableCollection<MyNutritionListModel> MyNutritionList
         {
@@ -34,26 +34,26 @@ namespace LANTAVO.PageModels
 
         public string AdviceText
         {
-            get { return txt; }
+            get { return adviceText; }
             set
             {
-                if (string.Equals(txt, value, System.StringComparison.Ordinal))
+                if (string.Equals(adviceText, value, System.StringComparison.Ordinal))
                     return;
 
-                txt = value;
+                adviceText = value;
 
                 RaisePropertyChanged(nameof(AdviceText));
             }
         }
         public HtmlWebViewSource AdviceTextWebView
         {
-            get { return txtWebView; }
+            get { return adviceTextWebView; }
             set
             {
-                if (Equals(txtWebView, value))
+                if (Equals(adviceTextWebView, value))
                     return;
 
-                txtWebView = value;
+                adviceTextWebView = value;
 
                 RaisePropertyChanged(nameof(AdviceTextWebView));
             }
@@ -70,25 +70,25 @@ namespace LANTAVO.PageModels
 
             if (user != null)
             {
-                nutri = await StoreManager.NutritionStore.GetNutritionByUserIdAsync(user.Id);
+                nutrition = await StoreManager.NutritionStore.GetNutritionByUserIdAsync(user.Id);
 
-                if (nutri != null)
+                if (nutrition != null)
                 {
 
                     // Kind holds the upper-cased enum name, for example "GLUCIDES";
                     // NutritionalEquivalencesPageModel compares against the same form to pick its
                     // category, so both must change together.
                     var myList = new MyNutritionListModel[] {
-                    new MyNutritionListModel{ IconSource = "iconproteines.png", Kind = NutritionKind.proteines.ToString().ToUpper(), UserId = user.Id, MeasureMent = nutri.RecommendedProtein.ToString() + " GRS" },
-                    new MyNutritionListModel{ IconSource = "iconglu.png", Kind = NutritionKind.glucides.ToString().ToUpper(), UserId = user.Id, MeasureMent = nutri.RecommendedCarbohydrate.ToString() + " GRS" },
-                    new MyNutritionListModel{ IconSource = "iconlipides.png", Kind = NutritionKind.lipides.ToString().ToUpper(), UserId = user.Id, MeasureMent = nutri.RecommendedLipid.ToString() + " GRS" }, };
+                    new MyNutritionListModel{ IconSource = "iconproteines.png", Kind = NutritionKind.proteines.ToString().ToUpper(), UserId = user.Id, MeasureMent = nutrition.RecommendedProtein.ToString() + " GRS" },
+                    new MyNutritionListModel{ IconSource = "iconglu.png", Kind = NutritionKind.glucides.ToString().ToUpper(), UserId = user.Id, MeasureMent = nutrition.RecommendedCarbohydrate.ToString() + " GRS" },
+                    new MyNutritionListModel{ IconSource = "iconlipides.png", Kind = NutritionKind.lipides.ToString().ToUpper(), UserId = user.Id, MeasureMent = nutrition.RecommendedLipid.ToString() + " GRS" }, };
 
                     MyNutritionList = new ObservableCollection<MyNutritionListModel>(myList);
-                    AdviceText = nutri.Advise;
+                    AdviceText = nutrition.Advise;
                     // The advice goes to a web view as HTML, and AdviceText keeps the same string
                     // for plain binding.
                     AdviceTextWebView = new HtmlWebViewSource();
-                    AdviceTextWebView.Html = nutri.Advise;
+                    AdviceTextWebView.Html = nutrition.Advise;
                 }
                 else
                 {
@@ -112,7 +112,7 @@ namespace LANTAVO.PageModels
                 // target for the chosen nutrient.
                 return new Command<MyNutritionListModel>(async obj =>
                 {
-                    obj.Nutrition = nutri;
+                    obj.Nutrition = nutrition;
                     await CoreMethods.PushPageModel<NutritionalEquivalencesPageModel>(obj, false, true);
                 });
             }

@@ -72,40 +72,40 @@ namespace LANTAVO.PageModels
                     var seances = await StoreManager.SeanceStore.GetSeancesByWeekIdAsync(obj.Id);
                     // Stays 0 when there are no sessions or none matches the current session, so
                     // the first tab is selected.
-                    int _selectedIndex = 0;
-                    List<Tab> tabb = new List<Tab>();
+                    int selectedIndex = 0;
+                    List<Tab> tabs = new List<Tab>();
                     if (seances != null && seances.Any())
                     {
                         var currentSeance = await StoreManager.SeanceStore.GetCurrentSeanceByWeekIdAsync(obj.Id);
                         int j = 0;
                         foreach (var item in seances)
                         {
-                            var list = await StoreManager.ExerciseStore.GetItemsBySeanceIdAsync(item.Id);
-                            List<Exercise> _list = new List<Exercise>(list);
-                            ObservableCollection<SeanceExerciseListModel> _list2;
-                            if (_list != null && _list.Any())
+                            var exercises = await StoreManager.ExerciseStore.GetItemsBySeanceIdAsync(item.Id);
+                            List<Exercise> exerciseList = new List<Exercise>(exercises);
+                            ObservableCollection<SeanceExerciseListModel> seanceExerciseList;
+                            if (exerciseList != null && exerciseList.Any())
                             {
-                                _list2 = new ObservableCollection<SeanceExerciseListModel>();
+                                seanceExerciseList = new ObservableCollection<SeanceExerciseListModel>();
 
                                 // Index starts at 1 so the display reads "1. ...", "2. ..." rather
                                 // than from zero.
-                                for (int i = 0; i < list.Count(); i++)
+                                for (int i = 0; i < exercises.Count(); i++)
                                 {
-                                    _list2.Add(new SeanceExerciseListModel { Exercise = _list[i], Index = i + 1});
+                                    seanceExerciseList.Add(new SeanceExerciseListModel { Exercise = exerciseList[i], Index = i + 1});
                                 }
                             }
                             else
                             {
-                                _list2 = new ObservableCollection<SeanceExerciseListModel>();
+                                seanceExerciseList = new ObservableCollection<SeanceExerciseListModel>();
                             }
 
-                            tabb.Add(new Tab { TabName = item.Name, WeekExerciseList = _list2});
+                            tabs.Add(new Tab { TabName = item.Name, WeekExerciseList = seanceExerciseList});
 
                             // currentSeance is dereferenced here, so the store must return a
                             // session whenever the week has sessions.
                             if(item.Id == currentSeance.Id)
                             {
-                                _selectedIndex = j;
+                                selectedIndex = j;
                             }
 
                             j++;
@@ -114,7 +114,7 @@ namespace LANTAVO.PageModels
 
                     // The tuple shape must match the type test in WeekDetailPageModel.Init or that
                     // page shows nothing.
-                    var paramData = new System.Tuple<Week, List<Tab>, int>(obj, tabb, _selectedIndex);
+                    var paramData = new System.Tuple<Week, List<Tab>, int>(obj, tabs, selectedIndex);
                     await CoreMethods.PushPageModel<WeekDetailPageModel>(paramData, false, false);
 
                     IsLoading = false;
