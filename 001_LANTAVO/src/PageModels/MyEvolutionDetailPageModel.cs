@@ -68,18 +68,18 @@ namespace LANTAVO.PageModels
 			}
 		}
 
-		private ObservableCollection<MeasurementStat> _Chart;
+		private ObservableCollection<MeasurementStat> _chart;
 
 		public ObservableCollection<MeasurementStat> Chart
 		{
-			get => _Chart;
+			get => _chart;
 			set
 			{
-				if (Equals(_Chart, value))
+				if (Equals(_chart, value))
 				{
 					return;
 				}
-				_Chart = value;
+				_chart = value;
 				RaisePropertyChanged(nameof(Chart));
 			}
 		}
@@ -154,7 +154,6 @@ namespace LANTAVO.PageModels
 
 		async Task LoadChart()
 		{
-			//Charts
 			var chartData = await StoreManager.EvolutionStore.GetMeasurementStatsByUserIdAndKindAsync(userId, evolution.Kind);
 
 			if (chartData != null && chartData.Any())
@@ -181,7 +180,6 @@ namespace LANTAVO.PageModels
 
 		void LoadActual()
 		{
-			//Actual
 			if (evolution.Kind.ToLower() == EvolutionKind.poids.ToString())
 			{
 				ActualMessage = evolution.Kind.ToUpper();
@@ -256,10 +254,8 @@ namespace LANTAVO.PageModels
 
                 await CoreMethods.DisplayAlert("Succès", "La valeur a bien été supprimée.", "Ok");
 
-				//Step 1
 				await LoadChart();
 
-				//Step 2
 				var returnEvolution = await StoreManager.EvolutionStore.GetMeasurementHistoryByUserIdAndKindAsync(userId, evolution.Kind);
 				if(returnEvolution != null && returnEvolution.Any()){
 					// The tracked evolution becomes the first history entry, so later reloads and
@@ -267,10 +263,8 @@ namespace LANTAVO.PageModels
 					evolution = returnEvolution.First();
 				}
 
-				//Step 3
 				await LoadHistoryList();
 
-				//Step 4
 				if(HistoryList != null && HistoryList.Any()){
 
 					var evo = HistoryList.First();
@@ -295,19 +289,15 @@ namespace LANTAVO.PageModels
 		private async void Popup_Context_ItemAdded()
 		{
 
-			//Step 1
 			await LoadChart();
 
-			//Step 2
 			var returnEvolution = await StoreManager.EvolutionStore.GetMeasurementHistoryByUserIdAndKindAsync(userId, evolution.Kind);
 			if(returnEvolution != null && returnEvolution.Any()){
 				evolution = returnEvolution.First();
 			}
 
-			//Step 3
 			LoadActual();
 
-			//Step 4
 			await LoadHistoryList();
 
 			MessagingCenter.Send<MyEvolutionDetailPageModel>(this, "ReloadCollection");
