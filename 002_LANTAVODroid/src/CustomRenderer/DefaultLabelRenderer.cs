@@ -55,113 +55,92 @@ namespace LANTAVO.Droid.CustomRenderer
 				if (Element.FontFamily == "SFUIText-Regular")
 				{
 					// Each call loads the asset again; nothing is cached between labels.
-					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/SFUIText-Regular.otf");
-					Control.Typeface = font;
+					Control.Typeface = Typeface.CreateFromAsset(Context.Assets, "fonts/SFUIText-Regular.otf");
 				}
 				else if (Element.FontFamily == "SFUIText-Light")
 				{
-					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/SFUIText-Light.otf");
-					Control.Typeface = font;
+					Control.Typeface = Typeface.CreateFromAsset(Context.Assets, "fonts/SFUIText-Light.otf");
 				}
 				else if (Element.FontFamily == "SFUIText-Semibold")
 				{
-					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/SFUIText-Semibold.otf");
-					Control.Typeface = font;
+					Control.Typeface = Typeface.CreateFromAsset(Context.Assets, "fonts/SFUIText-Semibold.otf");
 				}
 				else if (Element.FontFamily == "SFUIText-Bold")
 				{
-					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/SFUIText-Bold.otf");
-					Control.Typeface = font;
+					Control.Typeface = Typeface.CreateFromAsset(Context.Assets, "fonts/SFUIText-Bold.otf");
 				}
 				else if (Element.FontFamily == "SFUIText-Medium")
 				{
-					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/SFUIText-Medium.otf");
-					Control.Typeface = font;
+					Control.Typeface = Typeface.CreateFromAsset(Context.Assets, "fonts/SFUIText-Medium.otf");
 				}
 				else if (Element.FontFamily == "SF-UI-Display-Medium")
 				{
-					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/SF-UI-Display-Medium.otf");
-					Control.Typeface = font;
+					Control.Typeface = Typeface.CreateFromAsset(Context.Assets, "fonts/SF-UI-Display-Medium.otf");
 				}
 				else if (Element.FontFamily == "SF-UI-Display-Regular")
 				{
-					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/SF-UI-Display-Regular.otf");
-					Control.Typeface = font;
+					Control.Typeface = Typeface.CreateFromAsset(Context.Assets, "fonts/SF-UI-Display-Regular.otf");
 				}
 				else if (Element.FontFamily == "SF-UI-Display-Light")
 				{
-					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/SF-UI-Display-Light.otf");
-					Control.Typeface = font;
+					Control.Typeface = Typeface.CreateFromAsset(Context.Assets, "fonts/SF-UI-Display-Light.otf");
 				}
 				else if (Element.FontFamily == "BebasNeueBold")
 				{
-					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/BebasNeueBold.otf");
-					Control.Typeface = font;
+					Control.Typeface = Typeface.CreateFromAsset(Context.Assets, "fonts/BebasNeueBold.otf");
 				}
 				else if (Element.FontFamily == "BebasNeueRegular")
 				{
-					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/BebasNeueRegular.otf");
-					Control.Typeface = font;
+					Control.Typeface = Typeface.CreateFromAsset(Context.Assets, "fonts/BebasNeueRegular.otf");
 				}
 				else if (Element.FontFamily == "SF-UI-Text-RegularItalic")
 				{
-					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/SF-UI-Text-RegularItalic.otf");
-					Control.Typeface = font;
+					Control.Typeface = Typeface.CreateFromAsset(Context.Assets, "fonts/SF-UI-Text-RegularItalic.otf");
 				}
 				else if (Element.FontFamily == "SF-UI-Display-Bold")
 				{
-					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/SF-UI-Display-Bold.otf");
-					Control.Typeface = font;
+					Control.Typeface = Typeface.CreateFromAsset(Context.Assets, "fonts/SF-UI-Display-Bold.otf");
 				}
 				else if (Element.FontFamily == "RobotoCondensed-Bold")
 				{
-					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/RobotoCondensed-Bold.ttf");
-					Control.Typeface = font;
+					Control.Typeface = Typeface.CreateFromAsset(Context.Assets, "fonts/RobotoCondensed-Bold.ttf");
 				}
 				else if (Element.FontFamily == "RobotoCondensed-Regular")
 				{
-					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/RobotoCondensed-Regular.ttf");
-					Control.Typeface = font;
+					Control.Typeface = Typeface.CreateFromAsset(Context.Assets, "fonts/RobotoCondensed-Regular.ttf");
 				}
 				else if (Element.FontFamily == "Roboto-Regular")
 				{
-					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/Roboto-Regular.ttf");
-					Control.Typeface = font;
+					Control.Typeface = Typeface.CreateFromAsset(Context.Assets, "fonts/Roboto-Regular.ttf");
 				}
 				else if (Element.FontFamily == "RobotoCondensed-BoldItalic")
 				{
-					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/RobotoCondensed-BoldItalic.ttf");
-					Control.Typeface = font;
+					Control.Typeface = Typeface.CreateFromAsset(Context.Assets, "fonts/RobotoCondensed-BoldItalic.ttf");
 				}
 
 				else if (Element.FontFamily == "mvboli")
 				{
-					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/mvboli.ttf");
-					Control.Typeface = font;
+					Control.Typeface = Typeface.CreateFromAsset(Context.Assets, "fonts/mvboli.ttf");
 				}
 
 				else if (Element.FontFamily == "Gotham-Black")
 				{
-					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/Gotham-Black.otf");
-					Control.Typeface = font;
+					Control.Typeface = Typeface.CreateFromAsset(Context.Assets, "fonts/Gotham-Black.otf");
 				}
 
 				else if (Element.FontFamily == "Gotham-Light")
 				{
-					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/Gotham-Light.otf");
-					Control.Typeface = font;
+					Control.Typeface = Typeface.CreateFromAsset(Context.Assets, "fonts/Gotham-Light.otf");
 				}
 
 				else if (Element.FontFamily == "Gotham-Medium")
 				{
-					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/Gotham-Medium.otf");
-					Control.Typeface = font;
+					Control.Typeface = Typeface.CreateFromAsset(Context.Assets, "fonts/Gotham-Medium.otf");
 				}
 
 				else if (Element.FontFamily == "Gotham-Bold")
 				{
-					Typeface font = Typeface.CreateFromAsset(Context.Assets, "fonts/Gotham-Bold.otf");
-					Control.Typeface = font;
+					Control.Typeface = Typeface.CreateFromAsset(Context.Assets, "fonts/Gotham-Bold.otf");
 				}
 
 			}
